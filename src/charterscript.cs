@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class charterscript : MonoBehaviour {
 	public RuntimeAnimatorController run, shoot;
-	Animator myanimatr;
+	Animator animator;
 	bool fire = false;
 
 	public Transform Dog;
@@ -19,7 +19,7 @@ public class charterscript : MonoBehaviour {
 	void Start () {
 		a = 0;
 		fireing = false;
-		myanimatr = GetComponent<Animator> ();
+		animator = GetComponent<Animator> ();
 		dogsee = false;
 		cc = GetComponent<CharacterController> ();
 		my = transform;
@@ -68,8 +68,8 @@ public class charterscript : MonoBehaviour {
 
 			i++;
 			transform.LookAt(Dog);
-			myanimatr.runtimeAnimatorController=shoot;
-			if(myanimatr.GetCurrentAnimatorStateInfo(0).IsTag("shoot"))
+			animator.runtimeAnimatorController=shoot;
+			if(animator.GetCurrentAnimatorStateInfo(0).IsTag("shoot"))
 			{
 
 				// a latches after one bullet, so only one spawns per entry into the "shoot"-tagged
@@ -99,7 +99,7 @@ public class charterscript : MonoBehaviour {
 					{
 						my.eulerAngles=new Vector3(0,my.eulerAngles.y-90,0);
 					}
-				myanimatr.runtimeAnimatorController=run;}
+				animator.runtimeAnimatorController=run;}
 				}
 			}
 	
