@@ -25,20 +25,20 @@ public class charterscript : MonoBehaviour {
 		my = transform;
 
 		// Values 0 to 3 give four equally likely headings; 3 keeps the current one.
-		int ske = Random.Range(0,4);
-		if(ske==0)
+		int turn = Random.Range(0,4);
+		if(turn==0)
 		{
 			my.eulerAngles=new Vector3(0,my.eulerAngles.y+90,0);
 		}
-		else if(ske==1)
+		else if(turn==1)
 		{
 			my.eulerAngles=new Vector3(0,my.eulerAngles.y-90,0);
 		}
-		else if(ske==2)
+		else if(turn==2)
 		{
 			my.eulerAngles=new Vector3(0,my.eulerAngles.y+180,0);
 		}
-		else if(ske==3)
+		else if(turn==3)
 		{
 			my.eulerAngles=new Vector3(0,my.eulerAngles.y,0);
 		}
@@ -90,8 +90,8 @@ public class charterscript : MonoBehaviour {
 				{i=0;
 				j=1;
 				fireing=false;
-					int ske = Random.Range(0,2);
-					if(ske==0)
+					int turn = Random.Range(0,2);
+					if(turn==0)
 					{
 						my.eulerAngles=new Vector3(0,my.eulerAngles.y+90,0);
 					}
@@ -107,8 +107,8 @@ public class charterscript : MonoBehaviour {
 		if(Physics.Raycast(transform.position+transform.up*2.5f, forward,out hit, 5) && hit.collider!=null) 
 		    {
 			
-			int ske = Random.Range(0,2);
-			if(ske==0)
+			int turn = Random.Range(0,2);
+			if(turn==0)
 			{
 				my.eulerAngles=new Vector3(0,my.eulerAngles.y+90,0);
 			}
