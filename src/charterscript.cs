@@ -17,7 +17,7 @@ public class charterscript : MonoBehaviour {
 
 
 	void Start () {
-		a = 0;
+		shot = 0;
 		fireing = false;
 		animator = GetComponent<Animator> ();
 		dogsee = false;
@@ -44,7 +44,7 @@ public class charterscript : MonoBehaviour {
 		}
 		
 	}
-	int j=0;int a=0;
+	int j=0;int shot=0;
 	RaycastHit hit;
 	int i=1;
 	void Update () {
@@ -72,16 +72,16 @@ public class charterscript : MonoBehaviour {
 			if(animator.GetCurrentAnimatorStateInfo(0).IsTag("shoot"))
 			{
 
-				// a latches after one bullet, so only one spawns per entry into the "shoot"-tagged
+				// shot latches after one bullet, so only one spawns per entry into the "shoot"-tagged
 				// state; it rearms when the state loses that tag.
-				if(a==0)
-				{a=1;
+				if(shot==0)
+				{shot=1;
 				GameObject bulletClone = (GameObject)Instantiate(Bullets, parentss.transform.position, Quaternion.identity);
 				bulletClone.transform.parent = parentss.transform;
 				}
 			}
 			else
-			{	a=0;}
+			{	shot=0;}
 
 				Dog.animation.CrossFade("getHit");
 				// Phases count frames, not seconds: i runs 1 to 30 while firing, then j runs 1 to
